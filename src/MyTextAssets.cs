@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class MyTextAssets : TextAsset
+{
+    public string myText;
+    public byte[] myBytes;
+}
