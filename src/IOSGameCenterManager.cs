@@ -149,6 +149,7 @@ public class IOSGameCenterManager : MonoBehaviour
         foreach (IScore v in value)
         {
             Debug.Log("* HandleScores *:userID=" + v.userID + ",rank=" + v.rank);
+            LoadScroueHandle.Call(v.userID, v.value, v.rank);
         }
     }
 

@@ -11,6 +11,7 @@ public static class LuaBinder
         L.BeginModule(null);
         GameObjectEventWrap.Register(L);
         DragEventWrap.Register(L);
+        IOSGameCenterManagerWrap.Register(L);
         L.EndModule();
     }
 }
