@@ -11,6 +11,12 @@ public static class LuaBinder
         L.BeginModule(null);
         GameObjectEventWrap.Register(L);
         DragEventWrap.Register(L);
+        L.BeginModule("DragonBones");
+        DragonBones_WorldClockWrap.Register(L);
+        DragonBones_BaseFactoryWrap.Register(L);
+        DragonBones_SlotWrap.Register(L);
+        DragonBones_UnityEventDispatcher_DragonBones_EventObjectWrap.Register(L);
+        L.EndModule();
         L.EndModule();
     }
 }

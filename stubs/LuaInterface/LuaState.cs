@@ -55,6 +55,9 @@ end";
         readonly Dictionary<int, object> objects = new Dictionary<int, object>();
         readonly Dictionary<object, int> ids = new Dictionary<object, int>(ReferenceEqualityComparer.Instance);
         readonly Dictionary<Type, int> classes = new Dictionary<Type, int>();
+        // The delegates CheckDelegate made, by Lua function (its address, kept alive by the
+        // delegate's reference) and delegate type.
+        internal readonly Dictionary<(IntPtr, Type), Delegate> delegates = new Dictionary<(IntPtr, Type), Delegate>();
         readonly List<KeraLua.LuaFunction> keepAlive = new List<KeraLua.LuaFunction>();
         readonly int cacheRef, plainRef, indexersRef;
         readonly KeraLua.LuaFunction collect;

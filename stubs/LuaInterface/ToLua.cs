@@ -80,12 +80,17 @@ namespace LuaInterface
                 return null;
             if (LuaState.Get(l).ToObject(l, index) is T existing)
                 return existing;
+            // One T per Lua function, so that the same function given again (to remove it) is equal.
+            (IntPtr, Type) key = (l.ToPointer(index), typeof(T));
+            if (LuaState.Get(l).delegates.TryGetValue(key, out Delegate made))
+                return (T)made;
             LuaFunction func = CheckLuaFunction(L, index);
             ParameterExpression[] parameters = typeof(T).GetMethod("Invoke").GetParameters().Select(p => Expression.Parameter(p.ParameterType, p.Name)).ToArray();
             MethodCallExpression call = Expression.Call(Expression.Constant(func), typeof(LuaFunction).GetMethod("Call", new[] { typeof(object[]) }),
                 Expression.NewArrayInit(typeof(object), parameters.Select(p => Expression.Convert(p, typeof(object)))));
             T d = Expression.Lambda<T>(call, parameters).Compile();
             luaDelegates.Add(d, func);
+            LuaState.Get(l).delegates[key] = d;
             return d;
         }
 
