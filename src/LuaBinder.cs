@@ -12,6 +12,12 @@ public static class LuaBinder
         GameObjectEventWrap.Register(L);
         DragEventWrap.Register(L);
         IOSGameCenterManagerWrap.Register(L);
+        L.BeginModule("DragonBones");
+        DragonBones_WorldClockWrap.Register(L);
+        DragonBones_BaseFactoryWrap.Register(L);
+        DragonBones_SlotWrap.Register(L);
+        DragonBones_UnityEventDispatcher_DragonBones_EventObjectWrap.Register(L);
+        L.EndModule();
         L.EndModule();
     }
 }
