@@ -60,7 +60,7 @@ end";
         internal readonly Dictionary<(IntPtr, Type), Delegate> delegates = new Dictionary<(IntPtr, Type), Delegate>();
         readonly List<KeraLua.LuaFunction> keepAlive = new List<KeraLua.LuaFunction>();
         readonly int cacheRef, plainRef, indexersRef;
-        readonly KeraLua.LuaFunction collect;
+        readonly KeraLua.LuaFunction collect, print;
         int nextId = 1;
         Type currentType, currentBase;
 
@@ -69,6 +69,8 @@ end";
             lua = new Lua { Encoding = Encoding.UTF8 };
             states[lua.Handle] = this;
             collect = Collect;
+            print = Print;
+            lua.Register("print", print);
             lua.NewTable();
             lua.NewTable();
             lua.PushString("v");
@@ -275,6 +277,17 @@ end";
                 return null;
             objects.TryGetValue(Marshal.ReadInt32(l.ToUserData(index)), out object o);
             return o;
+        }
+
+        // Lua's print goes to the engine's log, as in the player.
+        static int Print(IntPtr L)
+        {
+            Lua l = Lua.FromIntPtr(L);
+            string[] parts = new string[l.GetTop()];
+            for (int i = 0; i < parts.Length; i++)
+                parts[i] = l.ToString(i + 1, true);
+            UnityEngine.Debug.Log(string.Join("\t", parts));
+            return 0;
         }
 
         int Collect(IntPtr L)
