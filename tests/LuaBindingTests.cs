@@ -117,4 +117,19 @@ public class LuaBindingTests : System.IDisposable
         lua.DoString($"local ok, err = pcall(function() {code} end) assert(not ok) assert(err:find('{message}'), err)");
         lua.DoString("assert(ev.ClickAction == nil)");
     }
+
+    [Fact]
+    public void RefusalsInsideACoroutineAcrossAYieldLeaveTheProcessAlive()
+    {
+        lua["ev"] = go.AddComponent<GameObjectEvent>();
+        lua.DoString(@"
+            local co = coroutine.create(function()
+              assert(not pcall(ev.OnPointerClick, ev))
+              coroutine.yield(ev.ClickAction == nil)
+              ev:OnPointerClick(ev)
+            end)
+            assert(select(2, coroutine.resume(co)))
+            local ok, err = coroutine.resume(co)
+            assert(not ok and err:find('PointerEventData'), err)");
+    }
 }

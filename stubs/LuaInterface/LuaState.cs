@@ -24,9 +24,17 @@ namespace LuaInterface
     public class LuaState : IDisposable
     {
         // A class table is the metatable of its instances: functions first, then getters, then its base.
+        // A registered C# function answers false and a message, or true and its results; its Lua
+        // wrapper raises the error in Lua, so that no Lua error ever unwinds across C# frames.
         const string Runtime = @"
 local rawget, error, tostring = rawget, error, tostring
-return function(cls)
+local function check(ok, ...)
+  if not ok then error((...), 2) end
+  return ...
+end
+return function(f)
+  return function(...) return check(f(...)) end
+end, function(cls)
   return function(self, k)
     local c = cls
     repeat
@@ -59,7 +67,7 @@ end";
         // delegate's reference) and delegate type.
         internal readonly Dictionary<(IntPtr, Type), Delegate> delegates = new Dictionary<(IntPtr, Type), Delegate>();
         readonly List<KeraLua.LuaFunction> keepAlive = new List<KeraLua.LuaFunction>();
-        readonly int cacheRef, plainRef, indexersRef;
+        readonly int cacheRef, plainRef, wrapRef, indexersRef;
         readonly KeraLua.LuaFunction collect, print;
         int nextId = 1;
         Type currentType, currentBase;
@@ -80,8 +88,9 @@ end";
             NewClassTable();
             plainRef = lua.Ref(LuaRegistry.Index);
             Check(lua.LoadString(Runtime, "tolua"));
-            Check(lua.PCall(0, 1, 0));
+            Check(lua.PCall(0, 2, 0));
             indexersRef = lua.Ref(LuaRegistry.Index);
+            wrapRef = lua.Ref(LuaRegistry.Index);
         }
 
         internal static LuaState Get(Lua l) => states[l.MainThread.Handle];
@@ -181,7 +190,7 @@ end";
 
         public void RegFunction(string name, LuaCSFunction func)
         {
-            lua.PushCFunction(Trampoline(func));
+            PushFunction(func);
             lua.SetField(-2, name);
         }
 
@@ -189,13 +198,13 @@ end";
         public void RegVar(string name, LuaCSFunction get, LuaCSFunction set)
         {
             lua.GetField(-1, ".get");
-            lua.PushCFunction(Trampoline(get));
+            PushFunction(get);
             lua.SetField(-2, name);
             lua.Pop(1);
             if (set == null)
                 return;
             lua.GetField(-1, ".set");
-            lua.PushCFunction(Trampoline(set));
+            PushFunction(set);
             lua.SetField(-2, name);
             lua.Pop(1);
         }
@@ -206,17 +215,23 @@ end";
             lua.Dispose();
         }
 
-        // The wraps catch C# exceptions and hand back ToLua.Error; the Lua error is raised here, once
-        // the wrap has returned, since a longjmp out of a C# catch block would hang the runtime.
-        KeraLua.LuaFunction Trampoline(LuaCSFunction func)
+        // The wraps catch C# exceptions and hand back LuaDLL's error marker with the message pushed;
+        // the error is raised by the Lua wrapper, once the wrap has returned.
+        void PushFunction(LuaCSFunction func)
         {
             KeraLua.LuaFunction f = L =>
             {
+                Lua l = Lua.FromIntPtr(L);
                 int results = func(L);
-                return results == LuaDLL.ErrorMarker ? Lua.FromIntPtr(L).Error() : results;
+                l.PushBoolean(results != LuaDLL.ErrorMarker);
+                results = results == LuaDLL.ErrorMarker ? 1 : results;
+                l.Insert(-results - 1);
+                return results + 1;
             };
             keepAlive.Add(f);
-            return f;
+            lua.RawGetInteger(LuaRegistry.Index, wrapRef);
+            lua.PushCFunction(f);
+            lua.Call(1, 1);
         }
 
         void NewClassTable()

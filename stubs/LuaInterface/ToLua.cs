@@ -144,7 +144,7 @@ namespace LuaInterface
     public static class LuaDLL
     {
         // What toluaL_exception and luaL_throw return: the message is on the stack, and the
-        // registered trampoline raises it as a Lua error once the wrap has returned.
+        // registered function's Lua wrapper raises it as a Lua error once the wrap has returned.
         internal const int ErrorMarker = -1;
 
         public static int lua_gettop(IntPtr L) => Lua.FromIntPtr(L).GetTop();
