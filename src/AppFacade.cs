@@ -25,6 +25,7 @@ public class AppFacade
     {
         gameManager = new GameObject("GameManager");
         Object.DontDestroyOnLoad(gameManager);
+        gameManager.AddComponent<ThreadManager>();
         gameManager.AddComponent<LuaManager>().InitStart();
     }
 

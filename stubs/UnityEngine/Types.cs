@@ -72,6 +72,8 @@ namespace UnityEngine
 
         // Where the program's data lies: the build copies Resources/ and Lua/ beside the assembly.
         public static string dataPath => AppContext.BaseDirectory;
+
+        public static void OpenURL(string url) => Debug.Log("Application.OpenURL(" + url + ")");
     }
 
     public struct Touch
