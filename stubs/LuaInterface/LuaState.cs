@@ -171,14 +171,11 @@ end";
 
         public void EndClass()
         {
-            for (Type b = currentBase; b != null; b = b.BaseType)
+            int baseRef = ClassOf(currentBase);
+            if (baseRef != plainRef)
             {
-                if (classes.TryGetValue(b, out int baseRef))
-                {
-                    lua.RawGetInteger(LuaRegistry.Index, baseRef);
-                    lua.SetField(-2, ".base");
-                    break;
-                }
+                lua.RawGetInteger(LuaRegistry.Index, baseRef);
+                lua.SetField(-2, ".base");
             }
             lua.RawGetInteger(LuaRegistry.Index, indexersRef);
             lua.PushCopy(-2);
@@ -269,21 +266,21 @@ end";
             objects[id] = o;
             ids[o] = id;
             Marshal.WriteInt32(l.NewUserData(sizeof(int)), id);
-            int classRef = plainRef;
-            for (Type t = o.GetType(); t != null; t = t.BaseType)
-            {
-                if (classes.TryGetValue(t, out int found))
-                {
-                    classRef = found;
-                    break;
-                }
-            }
-            l.RawGetInteger(LuaRegistry.Index, classRef);
+            l.RawGetInteger(LuaRegistry.Index, ClassOf(o.GetType()));
             l.SetMetaTable(-2);
             l.RawGetInteger(LuaRegistry.Index, cacheRef);
             l.PushCopy(-2);
             l.RawSetInteger(-2, id);
             l.Pop(1);
+        }
+
+        // The class table of t or of its nearest registered base; the plain one where there is none.
+        int ClassOf(Type t)
+        {
+            for (; t != null; t = t.BaseType)
+                if (classes.TryGetValue(t, out int found))
+                    return found;
+            return plainRef;
         }
 
         internal object ToObject(Lua l, int index)

@@ -78,11 +78,12 @@ namespace LuaInterface
             Lua l = Lua.FromIntPtr(L);
             if (l.IsNil(index))
                 return null;
-            if (LuaState.Get(l).ToObject(l, index) is T existing)
+            LuaState state = LuaState.Get(l);
+            if (state.ToObject(l, index) is T existing)
                 return existing;
             // One T per Lua function, so that the same function given again (to remove it) is equal.
             (IntPtr, Type) key = (l.ToPointer(index), typeof(T));
-            if (LuaState.Get(l).delegates.TryGetValue(key, out Delegate made))
+            if (state.delegates.TryGetValue(key, out Delegate made))
                 return (T)made;
             LuaFunction func = CheckLuaFunction(L, index);
             ParameterExpression[] parameters = typeof(T).GetMethod("Invoke").GetParameters().Select(p => Expression.Parameter(p.ParameterType, p.Name)).ToArray();
@@ -90,7 +91,7 @@ namespace LuaInterface
                 Expression.NewArrayInit(typeof(object), parameters.Select(p => Expression.Convert(p, typeof(object)))));
             T d = Expression.Lambda<T>(call, parameters).Compile();
             luaDelegates.Add(d, func);
-            LuaState.Get(l).delegates[key] = d;
+            state.delegates[key] = d;
             return d;
         }
 

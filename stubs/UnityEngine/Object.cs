@@ -114,7 +114,10 @@ namespace UnityEngine
 
     public class Behaviour : Component { }
 
-    public class MonoBehaviour : Behaviour { }
+    public class MonoBehaviour : Behaviour
+    {
+        internal bool started;
+    }
 
     public class Transform : Component
     {
@@ -142,7 +145,6 @@ namespace UnityEngine
     {
         internal static readonly List<GameObject> scene = new List<GameObject>();
         internal static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
-        static readonly HashSet<MonoBehaviour> started = new HashSet<MonoBehaviour>();
 
         // One frame: sets Time.deltaTime, calls Start once on new scripts, then Update on every live one.
         public static void Frame(float deltaTime)
@@ -151,8 +153,13 @@ namespace UnityEngine
             behaviours.RemoveAll(b => b.destroyed);
             MonoBehaviour[] live = behaviours.ToArray();
             foreach (MonoBehaviour b in live)
-                if (!b.destroyed && started.Add(b))
+            {
+                if (!b.destroyed && !b.started)
+                {
+                    b.started = true;
                     Invoke(b, "Start");
+                }
+            }
             foreach (MonoBehaviour b in live)
                 if (!b.destroyed)
                     Invoke(b, "Update");
