@@ -33,10 +33,12 @@ namespace LuaFramework
 
         public void CallFunction(string funcName, params object[] args)
         {
-            LuaFunction func = lua.GetFunction(funcName);
-            if (func != null)
+            using (LuaFunction func = lua.GetFunction(funcName))
             {
-                func.Call(args);
+                if (func != null)
+                {
+                    func.Call(args);
+                }
             }
         }
     }

@@ -188,7 +188,7 @@ namespace LuaInterface
         public static int toluaL_exception(IntPtr L, Exception e, object o, string msg) => luaL_throw(L, o == null && msg != null ? msg : e.Message);
     }
 
-    public class LuaFunction
+    public class LuaFunction : IDisposable
     {
         readonly LuaState state;
         readonly int reference;
@@ -200,6 +200,9 @@ namespace LuaInterface
         }
 
         internal void Push(Lua l) => l.RawGetInteger(LuaRegistry.Index, reference);
+
+        // Lets the state forget the function's reference.
+        public void Dispose() => state.lua.Unref(LuaRegistry.Index, reference);
 
         public void Call() => Call(new object[0]);
 
