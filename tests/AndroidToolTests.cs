@@ -7,7 +7,6 @@ using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
-using LuaFramework;
 using UnityEngine;
 using Xunit;
 
@@ -103,10 +102,7 @@ public class AndroidToolTests : IDisposable
 
     AndroidTool WithLuaListening()
     {
-        string file = Path.GetTempFileName();
-        File.WriteAllText(file, "Alert_InstallApkCtrl = {} function Alert_InstallApkCtrl.setDownInfo(s, p, z) print('down', s, p, z) end");
-        AppFacade.Instance.GetManager<LuaManager>().DoFile(file);
-        File.Delete(file);
+        GameLua.Run("Alert_InstallApkCtrl = {} function Alert_InstallApkCtrl.setDownInfo(s, p, z) print('down', s, p, z) end");
         return go.AddComponent<AndroidTool>();
     }
 

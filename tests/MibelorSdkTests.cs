@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Linq;
 using LitJson;
 using LuaInterface;
@@ -71,10 +70,7 @@ public class MibelorSdkTests : IDisposable
     public void ChannelInfoReachesTheGamesLuaOnALaterFrame()
     {
         AppFacade.Instance.StartUp();
-        string file = Path.GetTempFileName();
-        File.WriteAllText(file, "MibelorSDK = {} function MibelorSDK.ChannelExtInfo(v) print('channel ' .. v) end");
-        AppFacade.Instance.GetManager<LuaFramework.LuaManager>().DoFile(file);
-        File.Delete(file);
+        GameLua.Run("MibelorSDK = {} function MibelorSDK.ChannelExtInfo(v) print('channel ' .. v) end");
         sdk.getChannelExtInfo();
         Assert.DoesNotContain("channel ", log.Text);
         Host.Frame(0.1f);

@@ -76,10 +76,7 @@ public class StartUpTests : IDisposable
     public void UtilCallMethodReachesTheGamesLua()
     {
         AppFacade.Instance.StartUp();
-        string file = Path.GetTempFileName();
-        File.WriteAllText(file, "Probe = {} function Probe.hear(a, b) print('heard', a, b) end");
-        AppFacade.Instance.GetManager<LuaManager>().DoFile(file);
-        File.Delete(file);
+        GameLua.Run("Probe = {} function Probe.hear(a, b) print('heard', a, b) end");
         Util.CallMethod("Probe", "hear", "x", 2);
         Assert.Contains("heard\tx\t2", log.Text);
     }

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using LuaFramework;
 using Xunit;
 
 // The engine stand-in keeps one scene and one console: tests run one at a time.
@@ -16,4 +17,16 @@ sealed class ConsoleLog : IDisposable
     public string Text => writer.ToString();
 
     public void Dispose() => Console.SetOut(original);
+}
+
+/// <summary>Runs Lua code in the game's state, as one of the game's own Lua files.</summary>
+static class GameLua
+{
+    public static void Run(string code)
+    {
+        string file = Path.GetTempFileName();
+        File.WriteAllText(file, code);
+        AppFacade.Instance.GetManager<LuaManager>().DoFile(file);
+        File.Delete(file);
+    }
 }
