@@ -94,7 +94,7 @@ public class IOSGameCenterManager : MonoBehaviour
             ReportScoreCallBack = callBack;
             if (Social.localUser.authenticated)
             {
-                Social.ReportScore(score, groupID, HandleScoreReported);
+                Social.ReportScore(score, groupID, success => { ReportScoreCallBack = callBack; HandleScoreReported(success); });
             }
             else
             {
@@ -121,7 +121,7 @@ public class IOSGameCenterManager : MonoBehaviour
             ReportProgressCallBack = callBack;
             if (Social.localUser.authenticated)
             {
-                Social.ReportProgress(groupID, progress, HandleProgressReported);
+                Social.ReportProgress(groupID, progress, success => { ReportProgressCallBack = callBack; HandleProgressReported(success); });
             }
             else
             {
@@ -141,7 +141,7 @@ public class IOSGameCenterManager : MonoBehaviour
     public void LoadScores(string grpID, LuaFunction _LoadScroueHandle)
     {
         LoadScroueHandle = _LoadScroueHandle;
-        Social.LoadScores(grpID, HandleScores);
+        Social.LoadScores(grpID, scores => { LoadScroueHandle = _LoadScroueHandle; HandleScores(scores); });
     }
 
     void HandleScores(IScore[] value)

@@ -11,8 +11,9 @@ public class SplashScreen : MonoBehaviour
     void Awake()
     {
         //初始适配
-        float scaleFactor = Mathf.Floor(Mathf.Min(Screen.width / 360, Screen.height / 640));
-        // Integer division, so the factor is whole: 1080x1920 gives min(3, 3) = 3.
+        float scaleFactor = Mathf.Max(1, Mathf.Floor(Mathf.Min(Screen.width / 360, Screen.height / 640)));
+        // Integer division, so the factor is whole: 1080x1920 gives min(3, 3) = 3; a screen below
+        // 360x640 keeps 1, as 0 would hide the UI and divide the camera size by zero.
         transform.GetComponent<CanvasScaler>().scaleFactor = scaleFactor;
         // Half the screen height in reference units, e.g. 1920 / 3 / 2 = 320.
         GameObject.Find("Camera").GetComponent<Camera>().orthographicSize = Screen.height / scaleFactor / 2;

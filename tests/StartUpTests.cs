@@ -54,6 +54,16 @@ public class StartUpTests : IDisposable
     }
 
     [Fact]
+    public void AScreenBelowTheReferenceSizeScalesByOne()
+    {
+        Screen.width = 320;
+        Screen.height = 480;
+        canvas.AddComponent<SplashScreen>();
+        Assert.Equal(1, scaler.scaleFactor);
+        Assert.Equal(240, camera.orthographicSize);
+    }
+
+    [Fact]
     public void AMissingSplashStopsTheSequence()
     {
         string prefab = Path.Combine(Application.dataPath, "Resources", "Quasalor", "SplashScreen_Quasalor.prefab");

@@ -41,6 +41,7 @@ namespace UnityEngine
     {
         public static float Floor(float f) => (float)Math.Floor(f);
         public static float Min(float a, float b) => a < b ? a : b;
+        public static float Max(float a, float b) => a > b ? a : b;
     }
 
     public static class Time
