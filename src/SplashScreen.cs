@@ -6,8 +6,8 @@ using System;
 public class SplashScreen : MonoBehaviour
 {
     private SplashScreen_Quasalor splash;
-    private float witTime1;
-    private float witTime2;
+    private float waitTime1;
+    private float waitTime2;
     void Awake()
     {
         //初始适配
@@ -18,7 +18,7 @@ public class SplashScreen : MonoBehaviour
         // Half the screen height in reference units, e.g. 1920 / 3 / 2 = 320.
         GameObject.Find("Camera").GetComponent<Camera>().orthographicSize = Screen.height / scaleFactor / 2;
 
-        witTime1 = 30;
+        waitTime1 = 30;
     }
 
     void PlaySplash()
@@ -61,28 +61,28 @@ public class SplashScreen : MonoBehaviour
             obj.transform.SetParent(transform);
             format(obj.transform);
 
-            // witTime2 stays 0 until the update panel loads, so StartUp waits for it.
-            witTime2 = 30;
+            // waitTime2 stays 0 until the update panel loads, so StartUp waits for it.
+            waitTime2 = 30;
         }
     }
 
     void Update()
     {
-        if (witTime1 > 0)
+        if (waitTime1 > 0)
         {
             // The countdowns are in milliseconds, so 30 is about a frame or two. Once at or below
             // zero the block is skipped, so PlaySplash runs only once.
-            witTime1 -= Time.deltaTime * 1000;
-            if (witTime1 <= 0)
+            waitTime1 -= Time.deltaTime * 1000;
+            if (waitTime1 <= 0)
             {
                 PlaySplash();
             }
         }
 
-        if (witTime2 > 0)
+        if (waitTime2 > 0)
         {
-            witTime2 -= Time.deltaTime * 1000;
-            if (witTime2 <= 0)
+            waitTime2 -= Time.deltaTime * 1000;
+            if (waitTime2 <= 0)
             {
                 AppFacade.Instance.StartUp();
             }
