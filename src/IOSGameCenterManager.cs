@@ -12,7 +12,7 @@ public class IOSGameCenterManager : MonoBehaviour
     private LuaInterface.LuaFunction ReportScoreCallBack;
     private LuaInterface.LuaFunction ReportProgressCallBack;
 
-    private LuaInterface.LuaFunction LoadScroueHandle;
+    private LuaInterface.LuaFunction LoadScoresHandle;
     public void Login(LuaInterface.LuaFunction callBack)
     {
         if (isIos())
@@ -138,10 +138,10 @@ public class IOSGameCenterManager : MonoBehaviour
     /// <summary>
     /// 根据请求条件获取数据集
     /// </summary>
-    public void LoadScores(string grpID, LuaFunction _LoadScroueHandle)
+    public void LoadScores(string grpID, LuaFunction _LoadScoresHandle)
     {
-        LoadScroueHandle = _LoadScroueHandle;
-        Social.LoadScores(grpID, scores => { LoadScroueHandle = _LoadScroueHandle; HandleScores(scores); });
+        LoadScoresHandle = _LoadScoresHandle;
+        Social.LoadScores(grpID, scores => { LoadScoresHandle = _LoadScoresHandle; HandleScores(scores); });
     }
 
     void HandleScores(IScore[] value)
@@ -149,7 +149,7 @@ public class IOSGameCenterManager : MonoBehaviour
         foreach (IScore v in value)
         {
             Debug.Log("* HandleScores *:userID=" + v.userID + ",rank=" + v.rank);
-            LoadScroueHandle.Call(v.userID, v.value, v.rank);
+            LoadScoresHandle.Call(v.userID, v.value, v.rank);
         }
     }
 
