@@ -52,7 +52,6 @@ public class AndroidTool : Base
         {
             try
             {
-                AndroidJavaClass Intent = new AndroidJavaClass("android.content.Intent");
                 AndroidJavaObject intent = new AndroidJavaObject("android.content.Intent");
                 AndroidJavaObject uri = new AndroidJavaClass("android.net.Uri").CallStatic<AndroidJavaObject>("parse", "mqqopensdkapi://bizAgent/qm/qr?url=http%3A%2F%2Fqm.qq.com%2Fcgi-bin%2Fqm%2Fqr%3Ffrom%3Dapp%26p%3Dandroid%26k%3D" + key);
                 intent.Call<AndroidJavaObject>("setData", uri);
@@ -212,16 +211,16 @@ public class AndroidTool : Base
             {
                 int SDKVersion = new AndroidJavaClass("android.os.Build$VERSION").GetStatic<int>("SDK_INT");
                 AndroidJavaObject file = new AndroidJavaObject("java.io.File", path);
-                AndroidJavaClass unityPlayer = new AndroidJavaClass("android.content.Intent");
-                var intentAction = unityPlayer.GetStatic<string>("ACTION_VIEW");
-                int FLAG_ACTIVITY_NEW_TASK = unityPlayer.GetStatic<int>("FLAG_ACTIVITY_NEW_TASK");
+                AndroidJavaClass Intent = new AndroidJavaClass("android.content.Intent");
+                var intentAction = Intent.GetStatic<string>("ACTION_VIEW");
+                int FLAG_ACTIVITY_NEW_TASK = Intent.GetStatic<int>("FLAG_ACTIVITY_NEW_TASK");
                 var intent = new AndroidJavaObject("android.content.Intent", intentAction);
                 intent.Call<AndroidJavaObject>("setFlags", FLAG_ACTIVITY_NEW_TASK);
 
                 if (SDKVersion >= 24)
                 {
                     var uri = new AndroidJavaClass("android.support.v4.content.FileProvider").CallStatic<AndroidJavaObject>("getUriForFile", unityContext, "com.wage.caveGame_L.fileprovider", file);
-                    intent.Call<AndroidJavaObject>("addFlags", unityPlayer.GetStatic<int>("FLAG_GRANT_READ_URI_PERMISSION"));
+                    intent.Call<AndroidJavaObject>("addFlags", Intent.GetStatic<int>("FLAG_GRANT_READ_URI_PERMISSION"));
                     intent.Call<AndroidJavaObject>("setDataAndType", uri, "application/vnd.android.package-archive");
                 }
                 else
