@@ -188,7 +188,7 @@ public class AndroidTool : Base
     {
         switch (data.evName)
         {
-            case "UpdateSpead":
+            case "UpdateSpeed":
                 speed = data.evParam.ToString();
                 break;
             case "UpdateProgress":

@@ -76,7 +76,7 @@ namespace LuaFramework
                 {
                     output.Write(buffer, 0, n);
                     received += n;
-                    func(new NotiData("UpdateSpead", string.Format("{0:F1}KB/s", received / 1024d / watch.Elapsed.TotalSeconds)));
+                    func(new NotiData("UpdateSpeed", string.Format("{0:F1}KB/s", received / 1024d / watch.Elapsed.TotalSeconds)));
                     func(new NotiData("UpdateProgress", (int)(received * 100 / total)));
                     func(new NotiData("UpdateDownSize", string.Format("{0:F2}MB/{1:F2}MB", received / 1048576d, total / 1048576d)));
                 }
