@@ -138,7 +138,7 @@ namespace LuaInterface
             return 1;
         }
 
-        static LuaException ArgumentError(Lua l, int index, string expected, object got) =>
+        internal static LuaException ArgumentError(Lua l, int index, string expected, object got) =>
             new LuaException($"bad argument #{index} ({expected} expected, got {(got != null ? got.GetType().FullName : l.TypeName(index))})");
     }
 
@@ -155,7 +155,7 @@ namespace LuaInterface
             Lua l = Lua.FromIntPtr(L);
             double? n = l.ToNumberX(index);
             if (n == null)
-                throw new LuaException($"bad argument #{index} (number expected, got {l.TypeName(index)})");
+                throw ToLua.ArgumentError(l, index, "number", null);
             return n.Value;
         }
 
@@ -164,7 +164,7 @@ namespace LuaInterface
         {
             Lua l = Lua.FromIntPtr(L);
             if (!l.IsBoolean(index))
-                throw new LuaException($"bad argument #{index} (boolean expected, got {l.TypeName(index)})");
+                throw ToLua.ArgumentError(l, index, "boolean", null);
             return l.ToBoolean(index);
         }
 
